@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class HideButton : MonoBehaviour {
+
+	// Use this for initialization
+	public CanvasGroup a;
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// Once Play.Cliked is set, this hides the canvas group every frame.
+		if (Play.Cliked) {
+
+			a.alpha = 0;
+
+			a.active = false;
+
+
+				}
+
+	
+	}
+}
