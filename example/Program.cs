@@ -11,7 +11,8 @@ public static class Program
 {
 	const float FrameLength = 1f / 60;
 	static string scene;
-	static readonly List<GameObject> objects = new List<GameObject>();
+	/// <summary>The objects of the loaded scene, as its scene file would list them.</summary>
+	public static readonly List<GameObject> objects = new List<GameObject>();
 	static readonly Dictionary<string, Component> scripts = new Dictionary<string, Component>();
 
 	public static void Main()

@@ -35,10 +35,7 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Color
-	{
-		public float r, g, b, a;
-	}
+	public struct Color { }
 
 	public class Texture2D { }
 
