@@ -67,10 +67,9 @@ public static class Program
 	public static string Status()
 	{
 		List<string> status = new List<string> { scene, "timeScale " + Time.timeScale };
-		status.Add("shown: " + string.Join(" ", objects.Where(o => (o.camera != null && o.camera.enabled)
-			|| (o.GetComponent<SpriteRenderer>() != null && o.GetComponent<SpriteRenderer>().enabled)).Select(o => o.name)));
-		status.Add("text: " + string.Join(" ", objects.Select(o => o.GetComponent<GUIText>()).Where(t => t != null && t.enabled).Select(t => t.text)));
-		status.Add("canvas: " + string.Join(" ", objects.Where(o => o.GetComponent<CanvasGroup>() != null && o.GetComponent<CanvasGroup>().alpha > 0).Select(o => o.name)));
+		status.Add("shown: " + string.Join(" ", objects.Where(o => o.camera?.enabled == true || o.GetComponent<SpriteRenderer>()?.enabled == true).Select(o => o.name)));
+		status.Add("text: " + string.Join(" ", objects.Where(o => o.GetComponent<GUIText>()?.enabled == true).Select(o => o.GetComponent<GUIText>().text)));
+		status.Add("canvas: " + string.Join(" ", objects.Where(o => o.GetComponent<CanvasGroup>()?.alpha > 0).Select(o => o.name)));
 		GameObject craft = GameObject.FindGameObjectWithTag("Player");
 		if (craft != null)
 		{

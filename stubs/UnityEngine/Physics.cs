@@ -2,6 +2,7 @@
 // bodies, then tells both sides of each pair of boxes that began to overlap.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -49,8 +50,10 @@ namespace UnityEngine
 
 		public static void IgnoreLayerCollision(int layer1, int layer2)
 		{
-			ignoredLayers.Add((Math.Min(layer1, layer2), Math.Max(layer1, layer2)));
+			ignoredLayers.Add(Layers(layer1, layer2));
 		}
+
+		static (int, int) Layers(int layer1, int layer2) => (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
 
 		internal static void Step()
 		{
@@ -61,8 +64,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < boxes.Length; j++)
 				{
 					BoxCollider2D a = boxes[i], b = boxes[j];
-					int low = Math.Min(a.gameObject.layer, b.gameObject.layer), high = Math.Max(a.gameObject.layer, b.gameObject.layer);
-					if (ignoredLayers.Contains((low, high)) || !a.Overlaps(b)) continue;
+					if (ignoredLayers.Contains(Layers(a.gameObject.layer, b.gameObject.layer)) || !a.Overlaps(b)) continue;
 					now.Add((a, b));
 					if (touching.Contains((a, b))) continue;
 					Enter(a, b);
@@ -73,7 +75,7 @@ namespace UnityEngine
 
 		static void Enter(Collider2D self, Collider2D other)
 		{
-			foreach (MonoBehaviour script in self.gameObject.components.FindAll(c => c is MonoBehaviour))
+			foreach (MonoBehaviour script in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
 				if (!script.destroyed) script.Call("OnTriggerEnter2D", other);
 		}
 	}
