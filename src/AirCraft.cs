@@ -589,11 +589,11 @@ StartCoroutine(go());
 	Vector3 up = new Vector3();
 		up.y = 2f;
 	
-	// Keeps the microphone clip playing. If the clip is not ready, recording restarts as a
-	// non-looping one-second clip.
+	// Keeps the microphone clip playing. If there is no clip or it is not ready, recording restarts
+	// as a non-looping one-second clip.
 	if (audio.isPlaying) {
 			} 
-			else if(audio.clip.isReadyToPlay) {
+			else if(audio.clip != null && audio.clip.isReadyToPlay) {
 				audio.Play();
 			} 
 			else {
@@ -654,7 +654,7 @@ StartCoroutine(go());
 
             collider.audio.Play();  
             
-            wait();
+            StartCoroutine(wait());
 
 		}else if(collider.gameObject.layer == 13){
 			

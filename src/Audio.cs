@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Keeps this AudioSource playing the microphone clip and restarts a one-second recording whenever
-/// the clip is not ready.
+/// there is no clip or it is not ready.
 /// </summary>
 public class Audio : MonoBehaviour {
 
@@ -18,7 +18,7 @@ public class Audio : MonoBehaviour {
 			
 		if (audio.isPlaying) {
 		} 
-		else if(audio.clip.isReadyToPlay) {
+		else if(audio.clip != null && audio.clip.isReadyToPlay) {
 			audio.Play();
 		} 
 		else {

@@ -9,6 +9,7 @@ public class Play : MonoBehaviour
     public CanvasGroup Instruction;
     public CanvasGroup play;
     public CanvasGroup Pause;
+    bool countingDown;
     
 
     /// <summary>
@@ -46,13 +47,13 @@ public class Play : MonoBehaviour
     }
     /// <summary>
     /// Resuming reruns the countdown, which switches ThirdCamera to Camera and sets AirCraft.start
-    /// again.
+    /// again; a countdown that is still running goes on instead.
     /// </summary>
     public void PUASE()
     {
         if (Time.timeScale == 0)
         {
-            StartCoroutine(go());
+            if (!countingDown) StartCoroutine(go());
             Time.timeScale = 1;
             play.active = false;
             play.alpha = 0;
@@ -78,6 +79,7 @@ public class Play : MonoBehaviour
     /// </summary>
     IEnumerator go()
     {
+        countingDown = true;
         yield return new WaitForSeconds(0.5f);
         GameObject.FindGameObjectWithTag("3").GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.5f);
@@ -92,6 +94,7 @@ public class Play : MonoBehaviour
         GameObject.FindGameObjectWithTag("Camera").camera.enabled = true;
         AirCraft.start = true;
         play.alpha = 1;
+        countingDown = false;
 
 
     }

@@ -131,6 +131,13 @@ public class GameTests
 	public void AHighToneLiftsTheCraftAndALowToneLetsItSink()
 	{
 		Fly();
+		// A source left with no clip records again, while paused (Update alone runs) and in play.
+		AudioSource microphone = Craft.GetComponent<AudioSource>();
+		microphone.Stop();
+		microphone.clip = null;
+		Run("click Play.PUASE", "wait 0.1", "click Play.PUASE");
+		microphone.Stop();
+		microphone.clip = null;
 		Run("mic 11025 0.05", "wait 0.5");
 		Vector3 before = Craft.transform.position;
 		Run("wait 0.5");
