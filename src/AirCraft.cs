@@ -499,8 +499,8 @@ yield return new WaitForSeconds(2.5f);
 
 
 StartCoroutine(go());
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen from dimming during play.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen from dimming during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		SubMarin = GameObject.FindGameObjectsWithTag("Marin");
 		Pipe = GameObject.FindGameObjectsWithTag("Pipe");
