@@ -692,7 +692,7 @@ StartCoroutine(go());
 			Time.timeScale = 0f;
 
 
-			Play.Cliked = false;
+			Play.Clicked = false;
 
 			
 			// Shows the start canvas again.

@@ -11,8 +11,8 @@ public class HideButton : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Once Play.Cliked is set, this hides the canvas group every frame.
-		if (Play.Cliked) {
+		// Once Play.Clicked is set, this hides the canvas group every frame.
+		if (Play.Clicked) {
 
 			a.alpha = 0;
 

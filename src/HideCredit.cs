@@ -10,8 +10,8 @@ public class HideCredit : MonoBehaviour
 
     void Update()
     {
-        // After PlayGame sets Cliked, input here is ignored and this screen no longer changes.
-        if (Play.Cliked == false)
+        // After PlayGame sets Clicked, input here is ignored and this screen no longer changes.
+        if (Play.Clicked == false)
         {
             // && binds tighter than ||, so GetTouch(0) runs only when a touch exists.
             if (Input.GetKeyDown(KeyCode.Space) || Input.touchCount >0 && Input.GetTouch(0).phase == TouchPhase.Began)

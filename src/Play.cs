@@ -5,7 +5,7 @@ using System.Collections;
 public class Play : MonoBehaviour
 {
     public AudioSource Audio;
-    public static bool Cliked = false;
+    public static bool Clicked = false;
     public CanvasGroup Instruction;
     public CanvasGroup play;
     public CanvasGroup Pause;
@@ -38,7 +38,7 @@ public class Play : MonoBehaviour
             StartCoroutine(go());
             GameObject.FindGameObjectWithTag("Score").GetComponent<GUIText>().enabled = true;
         }
-        Cliked = true;
+        Clicked = true;
     }
     public void HideHighScore()
     {

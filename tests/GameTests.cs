@@ -19,7 +19,7 @@ public class GameTests
 		Program.Start();
 		AirCraft.start = AirCraft.kill = false;
 		Score.score = Score.highscore = Score.i = 0;
-		Play.Cliked = false;
+		Play.Clicked = false;
 		cameracoordinate.X = cameracoordinate.Y = 0;
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt("HighScore", storedHighScore);
@@ -90,7 +90,7 @@ public class GameTests
 		string status = Run("click Play.PlayGame", "wait 1");
 		Assert.Equal(new[] { "SecondCamera", "start", "Instruction" }, Part(status, "shown"));
 		Assert.Equal(new[] { "instructions", "pause" }, Part(status, "canvas"));
-		Assert.True(Play.Cliked);
+		Assert.True(Play.Clicked);
 		Assert.Contains("| timeScale 0 |", status);
 		Assert.Contains("craft (0,0) start False", status);
 	}
@@ -221,7 +221,7 @@ public class GameTests
 		string reloaded = Run("wait 2");
 		Assert.Contains("| timeScale 0 | shown: StartCamera start Instruction | text: top 10 | canvas: menu pause | craft (0,0) start False kill False", reloaded);
 		Assert.Equal(0, Score.score);
-		Assert.False(Play.Cliked);
+		Assert.False(Play.Clicked);
 	}
 
 	[Fact]
