@@ -603,7 +603,7 @@ StartCoroutine(go());
 		// Takes a 128-bin spectrum of channel 0; bin 64 sits at about half the Nyquist frequency.
 		// The value is scaled by a million, so the 1100 threshold below means a bin value above
 		// 0.0011.
-		float a = audio.GetSpectrumData(128 ,  0 , FFTWindow.Hamming)[64] * 1000000;
+		float level = audio.GetSpectrumData(128 ,  0 , FFTWindow.Hamming)[64] * 1000000;
 			
 		 // Speed is clamped before it is applied, so it never moves the craft faster than 5 units
 		 // per second.
@@ -624,7 +624,7 @@ StartCoroutine(go());
 	}
 
 	
-	if(a > 1100 )
+	if(level > 1100 )
 		{
 			// Each loud physics step adds 2 times the step length plus the whole of spacevalue.
 			// That makes spacevalue's effect grow with the physics rate.
@@ -637,7 +637,7 @@ StartCoroutine(go());
 	}
 	
 	
-	Debug.Log(a);
+	Debug.Log(level);
 	
 
   }

@@ -29,10 +29,10 @@ public class Audio : MonoBehaviour {
 		if(y > 100)
 		{
 			
-			Vector3 transform = this.transform.position;
+			Vector3 position = this.transform.position;
 	
-			transform = Vector3.ClampMagnitude(transform , 10.0f);
-			this.transform.position = transform;
+			position = Vector3.ClampMagnitude(position , 10.0f);
+			this.transform.position = position;
 		
 		}
 	}

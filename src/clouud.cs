@@ -49,25 +49,25 @@ public class clouud : MonoBehaviour {
 			cloudpos.x = cloudpos.x + speed1 * Time.deltaTime;
 			cloud.transform.position = cloudpos;		
 		}
-		foreach(GameObject cloud1 in b)
+		foreach(GameObject cloud in b)
 		{
-			Vector3 cloudpos = cloud1.transform.position;
+			Vector3 cloudpos = cloud.transform.position;
 			cloudpos.x = cloudpos.x + speed2 * Time.deltaTime;
-			cloud1.transform.position = cloudpos;		
+			cloud.transform.position = cloudpos;		
 		}
-		foreach(GameObject cloud2 in c)
+		foreach(GameObject cloud in c)
 		{
-			Vector3 cloudpos = cloud2.transform.position;
+			Vector3 cloudpos = cloud.transform.position;
 			cloudpos.x = cloudpos.x + speed3 * Time.deltaTime;
-			cloud2.transform.position = cloudpos;
+			cloud.transform.position = cloudpos;
 			
 		}
 		// Waves move at speed3, the same as cloud3.
-		foreach(GameObject cloud4 in d)
+		foreach(GameObject wave in d)
 		{
-			Vector3 cloudpos = cloud4.transform.position;
-			cloudpos.x = cloudpos.x + speed3 * Time.deltaTime;
-			cloud4.transform.position = cloudpos;
+			Vector3 wavepos = wave.transform.position;
+			wavepos.x = wavepos.x + speed3 * Time.deltaTime;
+			wave.transform.position = wavepos;
 		}
 
 	}
